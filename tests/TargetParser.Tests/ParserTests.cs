@@ -1,16 +1,16 @@
 using System.Text.Json;
-using TargetParser;
 
 namespace TargetParser.Tests;
 
 public class ParserTests
 {
 	private static readonly ITargetParser Parser = new Parser();
+	private const string Header = "\"id\":\"c\",\"name\":\"n\",\"display_name\":\"d\",\"editor\":\"e\",";
 
 	private static Component ParseConfiguration(string configuration)
 	{
 		return Parser.ParseComponent(
-			"{\"component\":{\"id\":\"c\",\"name\":\"n\",\"display_name\":\"d\",\"editor\":\"e\",\"connectors\":[],\"io_config\":[" + configuration + "]}}"
+			"{\"component\":{" + Header + "\"connectors\":[],\"io_config\":[" + configuration + "]}}"
 		);
 	}
 
@@ -64,7 +64,6 @@ public class ParserTests
 	[Fact]
 	public void AbsentOptionalPartsStayNullWhilePresentEmptyArraysStayEmpty()
 	{
-		const string Header = "\"id\":\"c\",\"name\":\"n\",\"display_name\":\"d\",\"editor\":\"e\",";
 		var absent = Parser.ParseComponent(
 			"{\"component\":{" + Header + "\"connectors\":[{\"type\":\"bus\"}],\"io_config\":[{\"id\":\"x\",\"channel_data\":[{\"name\":\"a\",\"id\":0,\"type_size\":1}]}]}}"
 		);
