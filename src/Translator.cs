@@ -40,7 +40,7 @@ internal sealed class Translator
 		string min = storeModel.Min?.ToString();
 		string max = storeModel.Max?.ToString();
 		string defaultValue = storeModel.DefaultValue?.ToString();
-		var enums = storeModel.Enums?.ToImmutableArray().Select(From).ToImmutableArray();
+		var enums = storeModel.Enums?.Select(From).ToImmutableArray();
 
 		return new InternalType(typeName, type, min, max, defaultValue, enums);
 	}
