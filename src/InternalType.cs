@@ -1,3 +1,5 @@
+using System.Collections.Immutable;
+
 namespace TargetParser;
 
 /// <summary>
@@ -11,7 +13,7 @@ public sealed class InternalType
 	public string DefaultValue { get; }
 	public string Min { get; }
 	public string Max { get; }
-	public System.Collections.Immutable.ImmutableArray<Enum>? Enums { get; }
+	public ImmutableArray<Enum>? Enums { get; }
 
 	public InternalType(
 		string typeName,
@@ -19,7 +21,7 @@ public sealed class InternalType
 		string min = null,
 		string max = null,
 		string defaultValue = null,
-		System.Collections.Immutable.ImmutableArray<Enum>? enums = null
+		ImmutableArray<Enum>? enums = null
 	)
 	{
 		this.TypeName = typeName;
